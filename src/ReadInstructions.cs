@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ReadInstructions : MonoBehaviour {
+
+void Start () {
+
+}
+	void Update () {
+    }
+}
