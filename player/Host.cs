@@ -110,7 +110,7 @@ public static class Host
     {
         var go = Named(name);
         if (go == null) return name + ": no such object";
-        var s = new StringBuilder($"{name}: active={go.activeInHierarchy} position={go.transform.position} rotation={go.transform.eulerAngles}");
+        var s = new StringBuilder($"{name}: active={go.activeInHierarchy} position={go.transform.position} rotation={go.transform.eulerAngles} scale={go.transform.localScale}");
         if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sr)
             s.Append($" sprite={sr.sprite?.name} renderer={(sr.enabled ? "on" : "off")} color={sr.color} material={sr.material.color}");
         if (go.GetComponent<BoxCollider2D>() is BoxCollider2D box) s.Append(" collider=" + (box.enabled ? "on" : "off"));

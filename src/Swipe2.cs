@@ -94,7 +94,7 @@ public class Swipe2 : MonoBehaviour {
             {
 
                 case 1:
-                    if (BG.position.x - Target1.x > 0.2f)
+                    if (BG.position.x - Target3.x < -0.2f)
                     {
                         BG.DOMove(Target2, 1f);
                         Position = 2;
@@ -111,11 +111,11 @@ public class Swipe2 : MonoBehaviour {
                         YellowBig.GetComponent<NumContainerController>().Render = true;
                         PurpBig.GetComponent<NumContainerController>().Render = false;
                     }
-                    // If x - Target1.x is exactly 0.2, neither branch runs and the background
+                    // If x - Target3.x is exactly -0.2, neither branch runs and the background
                     // stays where it was let go.
-                    if (BG.position.x - Target1.x < 0.2f)
+                    if (BG.position.x - Target3.x > -0.2f)
                     {
-                        BG.DOMove(Target1, 1f);
+                        BG.DOMove(Target3, 1f);
                         Position = 1;
                     }
                     break;
@@ -125,8 +125,7 @@ public class Swipe2 : MonoBehaviour {
                     if (BG.position.x - Target2.x > 0.2f)
                     {
                         BG.DOMove(Target3, 1f);
-                        // Position is set to 1 here although the background moves to Target3, and
-                        // case 1 measures against Target1.
+                        // Position 1 is the storage screen, with the background at Target3.
                         Position = 1;
 
                         storage.GetComponent<Storage>().TurnOn();
@@ -141,8 +140,8 @@ public class Swipe2 : MonoBehaviour {
                         YellowBig.GetComponent<NumContainerController>().Render = true;
                         YellowSmall.GetComponent<NumContainerController>().Render = false;
                     }
-                    // A drag left of -0.2 goes to Target1 with Position 3, so case 3 measures
-                    // against Target3.
+                    // A drag left of -0.2 goes to the data centre, Position 3, with the
+                    // background at Target1.
                     if (BG.position.x - Target2.x < -0.2f)
                     {
                         BG.DOMove(Target1, 1f);
@@ -170,7 +169,7 @@ public class Swipe2 : MonoBehaviour {
                     break;
 
                 case 3:
-                    if (BG.position.x - Target3.x < -0.2f)
+                    if (BG.position.x - Target1.x > 0.2f)
                     {
                         BG.DOMove(Target2, 1f);
                         Position = 2;
@@ -190,11 +189,11 @@ public class Swipe2 : MonoBehaviour {
                         PurpSmall.GetComponent<NumContainerController>().Render = false;
                         PurpBig.GetComponent<NumContainerController>().Render = false;
                     }
-                    // In case 3 any release above -0.2 snaps to Target3, so a drag to the right
+                    // In case 3 any release below 0.2 snaps to Target1, so a drag to the left
                     // also stays put.
-                    if (BG.position.x - Target3.x > -0.2f)
+                    if (BG.position.x - Target1.x < 0.2f)
                     {
-                        BG.DOMove(Target3, 1f);
+                        BG.DOMove(Target1, 1f);
                         Position = 3;
                     }
                     break;

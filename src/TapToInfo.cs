@@ -50,11 +50,7 @@ public class TapToInfo : MonoBehaviour {
             TapsLeft = 300;
 
         }
-        else
-        {
-            // On the unlock tap Value isn't updated, so the counter redraws its old value.
-            transform.GetChild(0).GetComponent<NumContainerController>().Value = TapsLeft;
-        }
+        transform.GetChild(0).GetComponent<NumContainerController>().Value = TapsLeft;
 
         transform.GetChild(0).GetComponent<NumContainerController>().RenderNums();
     }

@@ -46,17 +46,19 @@ public class menuHandler : MonoBehaviour
     string state = this.upgrade_btn.GetComponent<UpgradeBtn>().State;
     if (state == null)
       return;
-    // "Menu" slides the panel right and "Regular" brings it to the middle. Any other state leaves
-    // the dimmed alpha from OnMouseDown in place.
+    // "Menu" slides the panel right and "Regular" brings it to the middle, each setting the other
+    // state. Any other state leaves the dimmed alpha from OnMouseDown in place.
     if (!(state == "Menu"))
     {
       if (!(state == "Regular"))
         return;
+      this.upgrade_btn.GetComponent<UpgradeBtn>().State = "Menu";
       this.menu_popup.GetComponent<UIpositions>().goMid();
       ((Renderer) ((Component) this).GetComponent<SpriteRenderer>()).material.color = new Color(1f, 1f, 1f, 1f);
     }
     else
     {
+      this.upgrade_btn.GetComponent<UpgradeBtn>().State = "Regular";
       this.menu_popup.GetComponent<UIpositions>().goRight();
       ((Renderer) ((Component) this).GetComponent<SpriteRenderer>()).material.color = new Color(1f, 1f, 1f, 1f);
     }
