@@ -13,20 +13,21 @@ public static class Host
     public static TextWriter Out = Console.Out;
     public const string Commands = "Commands: wait SECONDS | tap NAME [COUNT] | drag NAME DX | key K | send NAME METHOD [ARG] | show NAME | load N | quit";
 
-    /// <summary>Starts the game as the phone does: scene 0, with the saved preferences.</summary>
-    public static void Start(string prefsPath)
+    /// <summary>Starts the game as the phone does, on scene 0 unless told otherwise, with the
+    /// saved preferences.</summary>
+    public static void Start(string prefsPath, int scene = 0)
     {
         Engine.Reset();
         PlayerPrefs.Path = prefsPath;
         Scenes.Register();
-        Load(0);
+        Load(scene);
     }
 
     public static void Frame()
     {
-        int scene = Engine.LoadedScene;
+        int loads = Engine.SceneLoads;
         Engine.Frame();
-        if (Engine.LoadedScene != scene) Out.WriteLine("Scene " + Engine.LoadedScene + " loaded");
+        if (Engine.SceneLoads != loads) Out.WriteLine("Scene " + Engine.LoadedScene + " loaded");
     }
 
     public static void Wait(float seconds)
@@ -41,7 +42,7 @@ public static class Host
     }
 
     /// <summary>The object of that name, an active and tappable one first.</summary>
-    static GameObject Named(string name) => Engine.Objects.Where(o => o.name == name)
+    public static GameObject Named(string name) => Engine.Objects.Where(o => o.name == name)
         .OrderByDescending(o => o.activeInHierarchy).ThenByDescending(o => o.GetComponent<BoxCollider2D>()?.enabled == true).FirstOrDefault();
 
     static GameObject Pressed(string name)

@@ -17,6 +17,8 @@ namespace UnityEngine
         /// <summary>The scenes the host can build, by build index (Unity's build settings).</summary>
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
         public static int LoadedScene { get; private set; } = -1;
+        /// <summary>How many scene loads there have been, reloads of the same scene included.</summary>
+        public static int SceneLoads { get; private set; }
         public static readonly List<Exception> Errors = new List<Exception>();
         /// <summary>Runs after the scripts' Update each frame; the tween library steps here.</summary>
         public static event Action<float> AfterUpdate;
@@ -36,6 +38,7 @@ namespace UnityEngine
                 foreach (var o in objects.ToArray()) Destroy(o);
                 objects.Clear();
                 LoadedScene = index;
+                SceneLoads++;
                 Scenes[index]();
             }
             foreach (var m in Scripts())
