@@ -286,6 +286,7 @@ public class JobTests
         Assert.False(C<SpriteRenderer>("Planet0").enabled);
         Assert.False(O("DotsAnim").activeSelf);
         Assert.True(C<ParticleSystem>("Glowing").isPlaying);
+        Assert.NotEqual(0, O("Main Camera").transform.position.x);
         Host.Wait(15);
         Assert.Equal(1, Alpha("BlackScreen"));
         Assert.False(Host.Tap("AD"));

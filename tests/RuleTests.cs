@@ -26,7 +26,7 @@ public class RuleTests
     [Fact]
     public void UpgradeCostsTenTimesUnboughtThenGrowsBySevenPercentPlusOne()
     {
-        using var g = new Game(2, Played + "tempGoldFloat 5000\nUpgrade0 2\n");
+        using var g = new Game(2, Played + "tempGoldFloat 5000\nUpgrade0 20\n");
         Host.Tap("DigStation");
         Host.Tap("Upgrade1");
         Assert.Equal("300", Digits("NumsCost"));
@@ -34,7 +34,7 @@ public class RuleTests
         Assert.False(O("NumsLevel").activeSelf);
         Host.Tap("DigStation");
         Host.Tap("Upgrade0");
-        Assert.Equal("13", Digits("NumsCost"));
+        Assert.Equal("79", Digits("NumsCost"));
         Assert.False(O("Lock").activeSelf);
     }
 
