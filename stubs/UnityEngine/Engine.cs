@@ -35,13 +35,13 @@ namespace UnityEngine
             if (pendingScene is int index)
             {
                 pendingScene = null;
-                foreach (var o in objects.ToArray()) Destroy(o);
-                objects.Clear();
+                ClearScene();
                 LoadedScene = index;
                 SceneLoads++;
                 Scenes[index]();
             }
-            foreach (var m in Scripts())
+            var scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            foreach (var m in scripts)
                 if (!m.started && m.enabled && m.gameObject.activeInHierarchy && !m.destroyed)
                 {
                     m.started = true;
@@ -49,7 +49,7 @@ namespace UnityEngine
                     if (update != null) m.update = (Action)update.CreateDelegate(typeof(Action), m);
                     Send(m, "Start");
                 }
-            foreach (var m in Scripts())
+            foreach (var m in scripts)
                 if (m.started && m.update != null && m.enabled && m.gameObject.activeInHierarchy && !m.destroyed)
                     Call(m.update.Invoke);
             AfterUpdate?.Invoke(Time.deltaTime);
@@ -60,8 +60,6 @@ namespace UnityEngine
                         Send(m, "OnRenderImage", new RenderTexture(camera.pixelWidth, camera.pixelHeight, 24), null);
             Input.EndFrame();
         }
-
-        static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
         /// <summary>Sends OnMouseDown to an active object whose BoxCollider2D is enabled; false
         /// when the object can't be tapped.</summary>
@@ -83,13 +81,19 @@ namespace UnityEngine
         /// <summary>Clears the scene, input, sound and errors, as a fresh start of the program.</summary>
         public static void Reset()
         {
-            foreach (var o in objects.ToArray()) Destroy(o);
-            objects.Clear();
+            ClearScene();
             pendingScene = null;
             LoadedScene = -1;
             AudioListener.volume = 1;
             Errors.Clear();
             Input.EndFrame();
+        }
+
+        /// <summary>Destroys every object of the loaded scene, each once, from its root.</summary>
+        static void ClearScene()
+        {
+            foreach (var o in objects.Where(o => o.transform.parent == null).ToArray()) Destroy(o);
+            objects.Clear();
         }
 
         internal static void Destroy(GameObject go)
