@@ -4,12 +4,14 @@ using DG.Tweening;
 
 public class SpaceRot : MonoBehaviour {
 
+  AsyncOperation async;
+
   /// <summary>
   /// Intro: fades in from black over 2 seconds, drifts for 8, fades the music from second 6, then
   /// fades to black and loads scene 2.
   /// </summary>
   void Start () {
-    AsyncOperation async = SceneManager.LoadSceneAsync(2, LoadSceneMode.Additive);
+    async = SceneManager.LoadSceneAsync(2, LoadSceneMode.Single);
     async.allowSceneActivation = false;
 
     GameObject.Find("Black").GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0f), 2);
@@ -23,7 +25,7 @@ public class SpaceRot : MonoBehaviour {
   }
 
   void LoadMain() {
-    SceneManager.LoadScene(2);
+    async.allowSceneActivation = true;
   }
 
   void Update () {

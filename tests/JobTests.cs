@@ -13,21 +13,24 @@ public class JobTests
     public void LoadingScreenGoesToTheIntroOnTheFirstRunAndToTheGameLater()
     {
         using var g = new Game(0);
+        int loads = Engine.SceneLoads;
         Host.Wait(5.7f);
         Assert.Equal(0, Alpha("Black"));
         Assert.Equal(-60, O("Loader").transform.localEulerAngles.z, 3);
         Host.Wait(1.4f);
-        Assert.Equal(1, Engine.LoadedScene);
+        Assert.Equal((1, loads + 1), (Engine.LoadedScene, Engine.SceneLoads));
         Assert.Equal(2, PlayerPrefs.GetInt("FirstRun"));
         g.Restart(0);
+        loads = Engine.SceneLoads;
         Host.Wait(7.1f);
-        Assert.Equal(2, Engine.LoadedScene);
+        Assert.Equal((2, loads + 1), (Engine.LoadedScene, Engine.SceneLoads));
     }
 
     [Fact]
     public void SpaceIntroDriftsFadesAndLoadsTheGame()
     {
         using var g = new Game(1);
+        int loads = Engine.SceneLoads;
         Host.Wait(5);
         Assert.Equal(0, Alpha("Black"));
         Assert.InRange(O("Space").transform.position.z, 0.5f, 0.99f);
@@ -36,7 +39,7 @@ public class JobTests
         Assert.InRange(Alpha("Black"), 0.3f, 0.99f);
         Assert.True(C<AudioSource>("Main Camera").volume < 0.5f);
         Host.Wait(0.6f);
-        Assert.Equal(2, Engine.LoadedScene);
+        Assert.Equal((2, loads + 1), (Engine.LoadedScene, Engine.SceneLoads));
     }
 
     [Fact]

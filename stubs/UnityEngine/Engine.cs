@@ -12,7 +12,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
-        static int? pendingScene;
+        static readonly Queue<AsyncOperation> loads = new Queue<AsyncOperation>();
 
         /// <summary>The scenes the host can build, by build index (Unity's build settings).</summary>
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
@@ -26,19 +26,22 @@ namespace UnityEngine
         /// <summary>Every object of the loaded scene, inactive ones too.</summary>
         public static IReadOnlyList<GameObject> Objects => objects;
 
-        internal static void RequestScene(int index) => pendingScene = index;
+        internal static AsyncOperation RequestScene(AsyncOperation load)
+        {
+            loads.Enqueue(load);
+            return load;
+        }
 
-        /// <summary>One frame: a pending scene load, Start on scripts not yet started, Update,
+        /// <summary>One frame: the next scene load unless it is held back, Start on scripts not yet started, Update,
         /// tweens, then OnRenderImage on camera scripts.</summary>
         public static void Frame()
         {
-            if (pendingScene is int index)
+            if (loads.Count > 0 && loads.Peek().allowSceneActivation)
             {
-                pendingScene = null;
                 ClearScene();
-                LoadedScene = index;
+                LoadedScene = loads.Dequeue().scene;
                 SceneLoads++;
-                Scenes[index]();
+                Scenes[LoadedScene]();
             }
             var scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var m in scripts)
@@ -82,7 +85,7 @@ namespace UnityEngine
         public static void Reset()
         {
             ClearScene();
-            pendingScene = null;
+            loads.Clear();
             LoadedScene = -1;
             AudioListener.volume = 1;
             Errors.Clear();

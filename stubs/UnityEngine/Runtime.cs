@@ -73,8 +73,11 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A scene load in the engine's queue. While allowSceneActivation is false it waits,
+    /// and so does every load queued after it, as in Unity.</summary>
     public class AsyncOperation
     {
+        internal int scene;
         public bool allowSceneActivation = true;
     }
 
@@ -92,12 +95,12 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         /// <summary>The loaded scene is replaced by scene <paramref name="sceneBuildIndex"/> at the
-        /// start of the next frame.</summary>
-        public static void LoadScene(int sceneBuildIndex) => Engine.RequestScene(sceneBuildIndex);
+        /// start of a frame, after the loads queued before it.</summary>
+        public static void LoadScene(int sceneBuildIndex) => Engine.RequestScene(new AsyncOperation { scene = sceneBuildIndex });
 
-        /// <summary>Loads nothing while allowSceneActivation is false, and the game never sets
-        /// it back.</summary>
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => new AsyncOperation { allowSceneActivation = false };
+        /// <summary>Queued like LoadScene; loads nothing while allowSceneActivation is false. Every
+        /// load replaces the loaded scene: the game loads none additively.</summary>
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Engine.RequestScene(new AsyncOperation { scene = sceneBuildIndex });
     }
 }
 
