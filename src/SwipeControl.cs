@@ -55,9 +55,10 @@ public class SwipeControl : MonoBehaviour {
     {
         if(grabbed)
         {
-            // Relative drag: each frame subtracts the finger's offset from StartTouch, so the
-            // offset adds up frame after frame while held.
+            // Relative drag: each frame subtracts the finger's travel since the last frame, then
+            // takes the finger's place as the new StartTouch.
             transform.parent.transform.position = new Vector3(transform.parent.transform.position.x - Camera.main.ScreenToWorldPoint(Input.mousePosition).x + StartTouch.x, transform.parent.transform.position.y, transform.parent.transform.position.z);
+            StartTouch = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
     }
 

@@ -161,6 +161,12 @@ public class JobTests
     public void SwipingMovesBetweenTheThreeScreens()
     {
         using var g = new Game(2, Stage3);
+        var old = C<SwipeControl>("OldSwipe");
+        old.ready = true;
+        O("OldSwipe").AddComponent<BoxCollider2D>();
+        Host.Drag("OldSwipe", 0.1f);
+        Assert.Equal(2, old.Position);
+        Host.Wait(1);
         Host.Drag("Swipe", 0.5f);
         Host.Wait(1);
         Assert.Equal(1.55, O("BGcontainer").transform.position.x, 3);
