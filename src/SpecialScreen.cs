@@ -48,14 +48,11 @@ public class SpecialScreen : MonoBehaviour {
     }
 
     /// <summary>
-    /// Values are stored before the level-up below, so a level-up reaches storage only on the next
-    /// Save.
+    /// Values are stored after the level-up below, so a level-up is kept even if the game closes
+    /// before the next Save.
     /// </summary>
     public void Save ()
     {
-      PlayerPrefs.SetInt("Sp1Level", Level);
-      PlayerPrefs.SetInt("Sp1Taps", TapsLeft);
-
       if (TapsLeft == 0)
       {
         Level ++;
@@ -63,6 +60,9 @@ public class SpecialScreen : MonoBehaviour {
         TapsLeft = Level * TapRate;
         TapsTotal = TapsLeft;
       }
+
+      PlayerPrefs.SetInt("Sp1Level", Level);
+      PlayerPrefs.SetInt("Sp1Taps", TapsLeft);
 
       // Maps the remaining fraction to -0.05..0.85 for the shader slider.
       float Volume = -0.05f + ((float)TapsLeft / TapsTotal) * 0.90f;
