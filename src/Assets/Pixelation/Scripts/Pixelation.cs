@@ -12,7 +12,7 @@ namespace Assets.Pixelation.Scripts
 
         void OnRenderImage(RenderTexture source, RenderTexture destination)
         {
-            float aspect = Camera.main.aspect;
+            float aspect = GetComponent<Camera>().aspect;
             // The vertical count is divided by aspect to keep blocks square: 128 at 16:9 gives 128
             // by 72.
             var blockCount = new Vector2(BlockCount, BlockCount / aspect);
