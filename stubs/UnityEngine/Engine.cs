@@ -32,8 +32,8 @@ namespace UnityEngine
             return load;
         }
 
-        /// <summary>One frame: the next scene load unless it is held back, Start on scripts not yet started, Update,
-        /// tweens, then OnRenderImage on camera scripts.</summary>
+        /// <summary>One frame: the next scene load unless it is held back, Start on scripts not yet
+        /// started, Update, tweens, then OnRenderImage on camera scripts.</summary>
         public static void Frame()
         {
             if (loads.Count > 0 && loads.Peek().allowSceneActivation)

@@ -96,7 +96,7 @@ namespace UnityEngine.SceneManagement
     {
         /// <summary>The loaded scene is replaced by scene <paramref name="sceneBuildIndex"/> at the
         /// start of a frame, after the loads queued before it.</summary>
-        public static void LoadScene(int sceneBuildIndex) => Engine.RequestScene(new AsyncOperation { scene = sceneBuildIndex });
+        public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
 
         /// <summary>Queued like LoadScene; loads nothing while allowSceneActivation is false. Every
         /// load replaces the loaded scene: the game loads none additively.</summary>
