@@ -22,111 +22,111 @@ public class bomjBlink : MonoBehaviour
 
   public void blink()
   {
-    if (this.type == 3)
+    if (type == 3)
     {
       // Only one tween per group carries the callback. The others run in parallel with the same
       // 0.09 s duration, so they finish together and each step advances the loop once.
       // Renderer.material gives each renderer its own material instance, so only these sprites
       // change.
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blinkBack));
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
+      transform.GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete(blinkBack);
+      transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+      transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+      transform.GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
     }
-    if (this.type == 4)
+    if (type == 4)
     {
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blinkBack));
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
+      transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete(blinkBack);
+      transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
     }
     // Types other than 1-4 start no tween, so blinkBack is never reached and nothing flashes.
-    if (this.type != 1 && this.type != 2)
+    if (type != 1 && type != 2)
       return;
     // Children of child 0 are taken by index 0-11, so that child must have at least twelve
     // SpriteRenderer children or GetChild throws.
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blinkBack));
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(4)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(5)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(6)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(7)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(8)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(9)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(10)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
-    ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(11)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f).OnComplete(blinkBack);
+    transform.GetChild(0).GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(4).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(5).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(6).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(7).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(8).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(9).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(10).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
+    transform.GetChild(0).GetChild(11).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 0.3f), 0.09f);
   }
 
   public void blinkBack()
   {
-    ++this.counter;
+    ++counter;
     // On the first fade-out the sprites fade back in and call blink() again. On the second they
     // turn opaque with no callback, which ends the sequence.
-    if (this.counter < 2)
+    if (counter < 2)
     {
-      if (this.type == 1 || this.type == 2)
+      if (type == 1 || type == 2)
       {
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blink));
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(4)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(5)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(6)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(7)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(8)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(9)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(10)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(11)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete(blink);
+        transform.GetChild(0).GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(4).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(5).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(6).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(7).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(8).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(9).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(10).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(11).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
       }
-      if (this.type == 3)
+      if (type == 3)
       {
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blink));
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete(blink);
+        transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
       }
-      if (this.type != 4)
+      if (type != 4)
         return;
       // For type 4 the callback sits on child 2 here but on child 1 in blink(). Both fades last
       // the same time, so either child works as the trigger.
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete<Tweener>(new TweenCallback(this.blink));
-      ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+      transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f).OnComplete(blink);
+      transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
     }
     else
     {
       // The final fade-in has no OnComplete, so the sprites settle at full opacity and the chain
       // stops.
-      if (this.type == 1 || this.type == 2)
+      if (type == 1 || type == 2)
       {
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(4)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(5)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(6)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(7)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(8)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(9)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(10)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0).GetChild(11)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(4).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(5).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(6).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(7).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(8).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(9).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(10).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetChild(11).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
       }
-      if (this.type == 3)
+      if (type == 3)
       {
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(0)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(3)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(0).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(3).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
       }
-      if (this.type == 4)
+      if (type == 4)
       {
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(1)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
-        ShortcutExtensions.DOColor(((Renderer) ((Component) ((Component) this).transform.GetChild(2)).GetComponent<SpriteRenderer>()).material, new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(1).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
+        transform.GetChild(2).GetComponent<SpriteRenderer>().material.DOColor(new Color(1f, 1f, 1f, 1f), 0.09f);
       }
       // Resetting here rather than at the start of blink() makes each blink() call count from
       // zero.
-      this.counter = 0;
+      counter = 0;
     }
   }
 }
