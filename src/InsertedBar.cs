@@ -16,8 +16,6 @@ public class InsertedBar : MonoBehaviour
     {
         // Slot1 is scaled against 10000, so a value of 5000 gives a bar scale of 2.3, half of 4.6;
         // values above 10000 overflow the bar.
-        float num = DataScreen.Slot1 / 10000f;
-
-        Child.transform.localScale = new Vector3(4.6f * num, 1f, 1f);
+        Child.transform.localScale = new Vector3(4.6f * (DataScreen.Slot1 / 10000f), 1f, 1f);
     }
 }

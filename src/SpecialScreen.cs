@@ -65,7 +65,7 @@ public class SpecialScreen : MonoBehaviour {
       PlayerPrefs.SetInt("Sp1Taps", TapsLeft);
 
       // Maps the remaining fraction to -0.05..0.85 for the shader slider.
-      float Volume = -0.05f + ((float)TapsLeft / TapsTotal) * 0.90f;
+      float Volume = -0.05f + (TapsLeft / TapsTotal) * 0.90f;
       Bar.GetComponent<SpriteRenderer>().material.SetFloat("_Slider", Volume);
 
       TapsLeftContainer.Value = TapsLeft;
